@@ -12,9 +12,9 @@ check() { if [ "$2" = 0 ]; then passed=$((passed + 1)); else failed=$((failed + 
 start() { MONO_LOG_LEVEL=debug MONO_LOG_MASK=io-layer-process mono example/bin/Debug/net48/Example.exe "$dir" 2>&1; }
 
 out=$(start)
-gone=0; for f in $leftovers; do [ -e "$dir$f" ] && gone=1; done
-[ "$(echo $leftovers | wc -w)" = 4 ] && [ -e "${dir}other.txt" ] || gone=1
-check "cleanup: the four leftover files are removed, others stay" $gone
+fault=0; for f in $leftovers; do [ -e "$dir$f" ] && fault=1; done
+[ "$(echo $leftovers | wc -w)" = 4 ] && [ -e "${dir}other.txt" ] || fault=1
+check "cleanup: the four leftover files are removed, others stay" $fault
 echo "$out" | grep -qF "Exec prog [${dir}readme.rtf]"; check "readme: Commit starts TARGETDIR's readme.rtf" $?
 
 rm "${dir}readme.rtf"
